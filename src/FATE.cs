@@ -1,0 +1,19 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Hides its own object one second after Faity is called.
+/// </summary>
+public class FATE : MonoBehaviour {
+
+	public void Faity () {
+		StartCoroutine (fat ());
+	}
+
+	IEnumerator fat(){
+
+		yield return new WaitForSeconds (1f);
+		gameObject.SetActive (false);
+
+	}
+}
