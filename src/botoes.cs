@@ -147,6 +147,8 @@ public  Button vt2;
 
 	public void IniSobre(){
 		PlayerPrefs.SetInt ("sobre", 1);
+		jogo_game.SetActive (true);
+		menu_game.SetActive (false);
 
 
 
@@ -157,6 +159,8 @@ public  Button vt2;
 
 	public void Iniciar() {
 		PlayerPrefs.SetInt ("nivel", 0);
+		jogo_game.SetActive (true);
+		menu_game.SetActive (false);
 
 
 	}

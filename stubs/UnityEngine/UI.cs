@@ -1,0 +1,12 @@
+// Stands in for the Unity engine's UI and scene management.
+namespace UnityEngine.UI {
+	public class Text : MonoBehaviour {
+		public string text = "";
+	}
+
+	public class Button : MonoBehaviour {
+		public bool interactable = true;
+	}
+}
+
+namespace UnityEngine.SceneManagement { }

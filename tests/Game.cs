@@ -1,0 +1,33 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The game keeps its state in static fields, so tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Each test starts as a player's first run: no PlayerPrefs, the scripts' static fields as compiled,
+// and scene "LAB v2" loaded by the host.
+public abstract class Game {
+	protected string screen;
+
+	protected Game () {
+		PlayerPrefs.DeleteAll ();
+		Engine.quit = false;
+		foreach (Type t in typeof (ControllerInGame).Assembly.GetTypes ().Where (t => t.IsSubclassOf (typeof (MonoBehaviour)) && t.Namespace == null)) {
+			foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
+			t.TypeInitializer?.Invoke (null, null);
+		}
+		UnityEngine.Random.InitState (1);
+		screen = Host.Start ();
+	}
+
+	protected static string Play (params string[] lines) => string.Concat (lines.Select (Host.Command));
+
+	protected static bool Shown (string name) => GameObject.Find (name) != null;
+
+	protected static string Text (string name) => GameObject.Find (name).GetComponent<Text> ().text;
+}
