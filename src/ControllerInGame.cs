@@ -178,6 +178,7 @@ public class ControllerInGame : MonoBehaviour {
 
 
 		p1 = 0;
+		botoes.conta = 0;
 		// Level index stored in PlayerPrefs; 0, 1 and 2 each set their own difficulty values, and
 		// any other value leaves the fields at their defaults.
 		nivel_jogo = PlayerPrefs.GetInt ("nivel");
@@ -191,6 +192,7 @@ public class ControllerInGame : MonoBehaviour {
 			pontos.SetActive (true);
 
 		} else {
+			sobre_ini = false;
 
 			if (nivel_jogo == 0) {
 				ta_na_porta = 12;
@@ -241,7 +243,7 @@ public class ControllerInGame : MonoBehaviour {
 
 
 
-		local = 0;
+		Meu_local = 0;
 
 
 
@@ -508,6 +510,7 @@ public class ControllerInGame : MonoBehaviour {
 				btn4.interactable = true;
 				valor_sobrecarga = 1;
 				sobrecarga = false;
+				contagem_sobrecarga = 0;
 			}
 		}
 
@@ -658,7 +661,7 @@ public class ControllerInGame : MonoBehaviour {
 			// A breaker becomes available again after the random delay chosen in botoes, between
 			// 30 and 49 seconds.
 			if (conta_dj1 >= botoes.btn1) {
-				son_direita.Play ();
+				son_esquerda.Play ();
 				conta_dj1 = 0;
 				gerador1 = false;
 
@@ -692,6 +695,7 @@ public class ControllerInGame : MonoBehaviour {
 			espera_local_nulo += Time.deltaTime;
 			if (espera_local_nulo >= tempo_em_lugarnulo) {
 				liberar_alien = true;
+				espera_local_nulo = 0;
 			} 
 		}
 

@@ -31,7 +31,7 @@ public class Corredor_esquerd : MonoBehaviour {
 			}else {
 				//fica parado
 			}
-		}else if(Input.GetKeyUp (KeyCode.Mouse1) && ControllerInGame.Meu_local == 1){
+		}else if(Input.GetKeyUp (KeyCode.Mouse1) && ControllerInGame.Meu_local == 3){
 			corredor_esquerdo[0].SetActive(false);
 			corredor_esquerdo[1].SetActive(false);
 			corredor_esquerdo[2].SetActive(false);

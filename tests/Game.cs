@@ -25,6 +25,14 @@ public abstract class Game {
 		screen = Host.Start ();
 	}
 
+	// A new timed game, with the creature's first place pinned to the empty place 5.
+	protected static string NewGame () {
+		string shown = Play ("click novo_jogo");
+		ControllerInGame.Local_alien = 5;
+		ControllerInGame.liberar_alien = false;
+		return shown;
+	}
+
 	protected static string Play (params string[] lines) => string.Concat (lines.Select (Host.Command));
 
 	protected static bool Shown (string name) => GameObject.Find (name) != null;
