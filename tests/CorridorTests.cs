@@ -1,6 +1,95 @@
 using Xunit;
 
 public class CorridorTests : Game {
+	// job 4
+	[Fact]
+	public void WalkingSetsThePlaceAndAFarEndWithTheCreatureAtItsDoorKills () {
+		NewGame ();
+		Play ("click gerador_sala");
+		Assert.Equal (5, ControllerInGame.Meu_local);
+		Play ("click esquerda_fundo");
+		Assert.Equal (4, ControllerInGame.Meu_local);
+		Play ("click meio_esquerda");
+		Assert.Equal (0, ControllerInGame.Meu_local);
+		ControllerInGame.Local_alien = 3;
+		Assert.Contains ("+ morreu", Play ("click esquerda_fundo"));
+		Assert.Equal (0, ControllerInGame.Meu_local);
+	}
+
+	// job 5
+	[Fact]
+	public void HoldingTheRightDoorCostsTwoASecondAndSendsTheCreatureOff () {
+		NewGame ();
+		Play ("click direita_frente");
+		ControllerInGame.Local_alien = 1;
+		string open = Play ("press porta_direita");
+		Assert.Contains ("+ pamcada_direita", open);
+		Assert.Contains ("meio_direita locked", open);
+		Assert.Contains ("luz_direita locked", open);
+		ControllerInGame.Energia_base = 0;
+		Assert.Contains ("- pamcada_direita", Play ("wait 1.02"));
+		Assert.Equal (3, ControllerInGame.Energia_base);
+		Assert.True (ControllerInGame.Local_alien != 1 || ControllerInGame.liberar_alien);
+		Assert.Contains ("meio_direita unlocked", Play ("release porta_direita"));
+		Assert.Equal (0, ControllerInGame.gasto_direita);
+	}
+
+	[Fact]
+	public void TheRightLightShowsAViewOrCostsALifeOrKillsWithTheCreatureAtTheDoor () {
+		NewGame ();
+		Play ("click direita_frente", "press luz_direita");
+		Assert.True (Shown ("direita_vista0") || Shown ("direita_vista1") || Shown ("direita_vista2"));
+		Assert.Equal (1, ControllerInGame.luz);
+		Play ("release luz_direita");
+		Assert.False (Shown ("direita_vista0") || Shown ("direita_vista1") || Shown ("direita_vista2"));
+		ControllerInGame.vidaExtra = 1;
+		ControllerInGame.Local_alien = 1;
+		Assert.Contains ("♪ sino", Play ("press luz_direita"));
+		Assert.Equal (0, ControllerInGame.vidaExtra);
+		Play ("release luz_direita");
+		ControllerInGame.Local_alien = 1;
+		ControllerInGame.liberar_alien = false;
+		Assert.Contains ("+ morreu", Play ("press luz_direita"));
+	}
+
+	[Fact]
+	public void TheCreatureAtTheClosedRightDoorRunsThenAttacksAfterTheWait () {
+		NewGame ();
+		Play ("click direita_frente");
+		botoes.random_direita = 1;
+		ControllerInGame.Local_alien = 1;
+		Assert.Contains ("+ corre_direita", Play ("wait 1.1"));
+		Play ("wait 3.8");
+		Assert.False (Shown ("morreu"));
+		Assert.Contains ("+ morreu", Play ("wait 0.2"));
+	}
+
+	[Fact]
+	public void TheFarEndLightShowsTheFarView () {
+		NewGame ();
+		Assert.Contains ("+ direita_vista4", Play ("click direita_fundo", "press luz_direita"));
+		Assert.Contains ("- direita_vista4", Play ("release luz_direita"));
+	}
+
+	// job 6
+	[Fact]
+	public void TheLeftFarEndLightDoorAndAttackFollowTheRightRules () {
+		NewGame ();
+		Assert.Contains ("+ esquerda_vista3", Play ("click esquerda_fundo", "press luz_esquerda"));
+		Play ("release luz_esquerda", "click meio_esquerda", "click esquerda_frente");
+		ControllerInGame.Local_alien = 3;
+		Assert.Contains ("+ pamcada_esquerda", Play ("press porta_esquerda"));
+		Assert.Equal (2, ControllerInGame.gasto_esquerda);
+		Assert.Contains ("- pamcada_esquerda", Play ("wait 2.1", "release porta_esquerda"));
+		botoes.random_esquerda = 2;
+		ControllerInGame.Local_alien = 3;
+		ControllerInGame.liberar_alien = false;
+		Assert.Contains ("+ rosnado_esquerda", Play ("wait 1.1"));
+		Play ("wait 10.8");
+		Assert.False (Shown ("morreu"));
+		Assert.Contains ("+ morreu", Play ("wait 0.2"));
+	}
+
 	// job 7
 	[Fact]
 	public void RightClickLooksAtDoor3UntilLetGoAndSwapsTheViewsAtFarEnd2 () {

@@ -3,6 +3,18 @@ using Xunit;
 public class CreatureTests : Game {
 	// job 10
 	[Fact]
+	public void TheCreatureComesUpFromAFarEndAndKillsAtTheDoorAfterTheWait () {
+		NewGame ();
+		ControllerInGame.Local_alien = 2;
+		Play ("wait 10.1");
+		Assert.Equal (1, ControllerInGame.Local_alien);
+		Play ("wait 39.8");
+		Assert.False (Shown ("morreu"));
+		Assert.Contains ("+ morreu", Play ("wait 0.3"));
+		Assert.Contains ("+ menu_game", Play ("wait 3"));
+	}
+
+	[Fact]
 	public void TheCreatureWaitsAtEachEmptyPlaceItComesTo () {
 		NewGame ();
 		Play ("wait 24");
@@ -13,14 +25,58 @@ public class CreatureTests : Game {
 		Assert.Equal (6, ControllerInGame.Local_alien);
 	}
 
+	[Fact]
+	public void AnExtraLifeRingsAndSendsTheCreatureAway () {
+		NewGame ();
+		ControllerInGame.Local_alien = 3;
+		ControllerInGame.vidaExtra = 1;
+		Assert.Contains ("txt_vida = \"1\"", Play ("wait 39.9"));
+		string saved = Play ("wait 0.2");
+		Assert.Contains ("♪ sino", saved);
+		Assert.Contains ("- vida", saved);
+		Assert.True (ControllerInGame.Local_alien != 3 || ControllerInGame.liberar_alien);
+	}
+
+	[Fact]
+	public void AtTheGeneratorTheCreatureAppearsBehindThePlayerAndTheSceneReloads () {
+		NewGame ();
+		Play ("click gerador_sala");
+		ControllerInGame.Local_alien = 1;
+		Assert.Contains ("+ Alien_costa", Play ("wait 40.1"));
+		Assert.False (Shown ("morreu"));
+		Play ("wait 2.8");
+		Assert.Contains ("+ menu_game", Play ("wait 0.2"));
+	}
+
+	[Fact]
+	public void AtAFarEndThePlayerIsAttacked10SecondsAfterTheCreatureWouldMove () {
+		NewGame ();
+		Play ("click direita_fundo");
+		ControllerInGame.Local_alien = 2;
+		Assert.Contains ("+ rosnado_direita", Play ("wait 19.9"));
+		Assert.False (Shown ("morreu"));
+		Assert.Contains ("+ morreu", Play ("wait 0.3"));
+	}
+
 	// job 11
 	[Fact]
-	public void ANewGameStartsWithTheSmallestCreature () {
+	public void TheCreatureGrowsWithPullsKillsInTheMiddleFrom10AndANewGameStartsSmall () {
 		NewGame ();
-		botoes.conta = 10;
-		Assert.Contains ("+ morreu", Play ("wait 0.1"));
+		Assert.True (Shown ("feto0"));
+		Play ("wait 1", "click disjuntor_esquerdo", "click disjuntor_direito");
+		ControllerInGame.Energia_base = 150;
+		botoes.conta = 3;
+		Play ("click gerador");
+		Assert.True (Shown ("feto1") && !Shown ("feto0"));
+		botoes.conta = 6;
+		Play ("click gerador");
+		Assert.True (Shown ("feto2") && !Shown ("feto1"));
+		botoes.conta = 9;
+		Play ("click direita_frente", "click gerador");
+		Assert.False (Shown ("morreu"));
+		Assert.Contains ("+ morreu", Play ("click meio_direita"));
 		Play ("wait 3");
 		Assert.DoesNotContain ("+ morreu", NewGame ());
-		Assert.True (Shown ("feto0") && !Shown ("feto1"));
+		Assert.True (Shown ("feto0") && !Shown ("feto1") && !Shown ("feto2"));
 	}
 }

@@ -25,11 +25,17 @@ public abstract class Game {
 		screen = Host.Start ();
 	}
 
-	// A new timed game, with the creature's first place pinned to the empty place 5.
-	protected static string NewGame () {
-		string shown = Play ("click novo_jogo");
+	// A new timed game, or with survival unlocked a survival game, with the creature's first place
+	// pinned to the empty place 5 and the small creature away.
+	protected static string NewGame (string button = "novo_jogo") {
+		if (button == "sobrevivencia") {
+			PlayerPrefs.SetInt ("iniciarsobre", 1);
+			Host.Start ();
+		}
+		string shown = Play ("click " + button);
 		ControllerInGame.Local_alien = 5;
 		ControllerInGame.liberar_alien = false;
+		ControllerInGame.random_bixin = 0;
 		return shown;
 	}
 
