@@ -19,7 +19,6 @@ namespace UnityEngine {
 			Engine.objects.Add (this);
 		}
 
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActive (bool value) {
@@ -72,9 +71,7 @@ namespace UnityEngine {
 
 		public void StartCoroutine (IEnumerator routine) => Engine.Start (this, routine);
 
-		public void StartCoroutine (string method) {
-			StartCoroutine ((IEnumerator)GetType ().GetMethod (method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke (this, null));
-		}
+		public void StartCoroutine (string method) => StartCoroutine ((IEnumerator)Engine.Call (this, method));
 
 		public static void print (object message) => Console.WriteLine (message);
 	}

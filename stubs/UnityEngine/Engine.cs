@@ -11,7 +11,7 @@ namespace UnityEngine {
 		public static List<GameObject> objects = new List<GameObject> ();
 		public static List<string> sounds = new List<string> ();
 		public static int loads;
-		public static int frame;
+		static int frame;
 		public static bool quit;
 		internal static List<Component> components = new List<Component> ();
 		internal static string pending;
@@ -76,11 +76,11 @@ namespace UnityEngine {
 				}
 		}
 
-		internal static void Call (MonoBehaviour b, string name) {
+		internal static object Call (MonoBehaviour b, string name) {
 			var key = (b.GetType (), name);
 			if (!methods.TryGetValue (key, out MethodInfo m))
 				methods [key] = m = key.Item1.GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			m?.Invoke (b, null);
+			return m?.Invoke (b, null);
 		}
 
 		internal static void Start (MonoBehaviour owner, IEnumerator steps) {
