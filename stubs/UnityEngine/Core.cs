@@ -69,7 +69,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Component {
 		internal bool awoken, started;
 
-		public void StartCoroutine (IEnumerator routine) => Engine.Start (this, routine);
+		public void StartCoroutine (IEnumerator routine) => Engine.StartRoutine (this, routine);
 
 		public void StartCoroutine (string method) => StartCoroutine ((IEnumerator)Engine.Call (this, method));
 

@@ -83,7 +83,7 @@ namespace UnityEngine {
 			return m?.Invoke (b, null);
 		}
 
-		internal static void Start (MonoBehaviour owner, IEnumerator steps) {
+		internal static void StartRoutine (MonoBehaviour owner, IEnumerator steps) {
 			Routine r = new Routine { owner = owner, steps = steps };
 			routines.Add (r);
 			Step (r);
@@ -93,7 +93,7 @@ namespace UnityEngine {
 			if (!r.steps.MoveNext ())
 				routines.Remove (r);
 			else
-				r.due = frame + (r.steps.Current is WaitForSeconds w ? (int)Math.Round (w.seconds / 0.02f) : 1);
+				r.due = frame + (r.steps.Current is WaitForSeconds w ? (int)Math.Round (w.seconds / Time.deltaTime) : 1);
 		}
 	}
 }
