@@ -59,9 +59,7 @@ public class CorridorTests : Game {
 		botoes.random_direita = 1;
 		ControllerInGame.Local_alien = 1;
 		Assert.Contains ("+ corre_direita", Play ("wait 1.1"));
-		Play ("wait 3.8");
-		Assert.False (Shown ("morreu"));
-		Assert.Contains ("+ morreu", Play ("wait 0.2"));
+		DiesAfter (3.8, 0.2);
 	}
 
 	[Fact]
@@ -85,9 +83,7 @@ public class CorridorTests : Game {
 		ControllerInGame.Local_alien = 3;
 		ControllerInGame.liberar_alien = false;
 		Assert.Contains ("+ rosnado_esquerda", Play ("wait 1.1"));
-		Play ("wait 10.8");
-		Assert.False (Shown ("morreu"));
-		Assert.Contains ("+ morreu", Play ("wait 0.2"));
+		DiesAfter (10.8, 0.2);
 	}
 
 	// job 7

@@ -8,9 +8,7 @@ public class CreatureTests : Game {
 		ControllerInGame.Local_alien = 2;
 		Play ("wait 10.1");
 		Assert.Equal (1, ControllerInGame.Local_alien);
-		Play ("wait 39.8");
-		Assert.False (Shown ("morreu"));
-		Assert.Contains ("+ morreu", Play ("wait 0.3"));
+		DiesAfter (39.8, 0.3);
 		Assert.Contains ("+ menu_game", Play ("wait 3"));
 	}
 
@@ -53,9 +51,7 @@ public class CreatureTests : Game {
 		NewGame ();
 		Play ("click direita_fundo");
 		ControllerInGame.Local_alien = 2;
-		Assert.Contains ("+ rosnado_direita", Play ("wait 19.9"));
-		Assert.False (Shown ("morreu"));
-		Assert.Contains ("+ morreu", Play ("wait 0.3"));
+		Assert.Contains ("+ rosnado_direita", DiesAfter (19.9, 0.3));
 	}
 
 	// job 11

@@ -41,6 +41,15 @@ public abstract class Game {
 
 	protected static string Play (params string[] lines) => string.Concat (lines.Select (Host.Command));
 
+	// Plays `before` seconds, with no death screen yet, then `within` more, which bring it; returns what
+	// the first wait showed.
+	protected static string DiesAfter (double before, double within) {
+		string shown = Play (FormattableString.Invariant ($"wait {before}"));
+		Assert.False (Shown ("morreu"));
+		Assert.Contains ("+ morreu", Play (FormattableString.Invariant ($"wait {within}")));
+		return shown;
+	}
+
 	protected static bool Shown (string name) => GameObject.Find (name) != null;
 
 	protected static string Text (string name) => GameObject.Find (name).GetComponent<Text> ().text;

@@ -15,9 +15,7 @@ public class PowerTests : Game {
 		Assert.Contains ("- ob1", blackout);
 		Assert.Contains ("+ luz_blackaut", blackout);
 		Assert.Contains ("disjuntor_direito locked", blackout);
-		Play ("wait 19.9");
-		Assert.False (Shown ("morreu"));
-		Assert.Contains ("+ morreu", Play ("wait 0.2"));
+		DiesAfter (19.9, 0.2);
 	}
 
 	[Fact]
