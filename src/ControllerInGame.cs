@@ -179,6 +179,7 @@ public class ControllerInGame : MonoBehaviour {
 
 		p1 = 0;
 		botoes.conta = 0;
+		sobrecarga = false;
 		// Level index stored in PlayerPrefs; 0, 1 and 2 each set their own difficulty values, and
 		// any other value leaves the fields at their defaults.
 		nivel_jogo = PlayerPrefs.GetInt ("nivel");
@@ -526,6 +527,7 @@ public class ControllerInGame : MonoBehaviour {
 						vidaExtra--;
 						sino.Play ();
 						liberar_alien = true;
+						ipos = 0;
 					} else {
 						morreu_sobre = true;
 						morreu.SetActive (true);
@@ -553,6 +555,8 @@ public class ControllerInGame : MonoBehaviour {
 							vidaExtra--;
 							sino.Play ();
 							liberar_alien = true;
+							contaN = 0;
+							ipos1 = 0;
 						} else {
 							morreu_sobre = true;
 							morreu.SetActive (true);
@@ -577,6 +581,7 @@ public class ControllerInGame : MonoBehaviour {
 						vidaExtra--;
 						sino.Play ();
 						liberar_alien = true;
+						ipos2 = 0;
 					} else {
 						morreu_sobre = true;
 						morreu.SetActive (true);
@@ -603,6 +608,8 @@ public class ControllerInGame : MonoBehaviour {
 							vidaExtra--;
 							sino.Play ();
 							liberar_alien = true;
+							contaN1 = 0;
+							ipos3 = 0;
 						} else {
 							morreu_sobre = true;
 							morreu.SetActive (true);

@@ -77,13 +77,14 @@ public class Corredor_direita : MonoBehaviour {
 
 
 				// Not reset while the door stays shut, so the countdown to an attack keeps
-				// running; opening the door resets it.
+				// running; opening the door or a spent life resets it.
 				espera2 += Time.deltaTime;
 				if (espera2 > ControllerInGame.local3e4_tempocorrer) {
 					if (ControllerInGame.vidaExtra > 0) {
 						ControllerInGame.vidaExtra--;
 						sino.Play ();
 						ControllerInGame.liberar_alien=true;
+						espera2 = 0;
 					} else {
 						ControllerInGame.morreu_sobre = true;
 						morreu.SetActive (true);
@@ -103,6 +104,7 @@ public class Corredor_direita : MonoBehaviour {
 						ControllerInGame.vidaExtra--;
 						sino.Play ();
 						ControllerInGame.liberar_alien=true;
+						espera2 = 0;
 					} else {
 						ControllerInGame.morreu_sobre = true;
 						morreu.SetActive (true);
@@ -128,7 +130,9 @@ public class Corredor_direita : MonoBehaviour {
 			espera2 = 0;
 
 			if (ControllerInGame.Local_alien == 1) {
-				tempo = Random.Range (1, 3);
+				if (corre_alien == 0) {
+					tempo = Random.Range (1, 3);
+				}
 				corre_alien += Time.deltaTime;
 				rosnado.SetActive (false);
 				corre.SetActive (false);
@@ -140,7 +144,9 @@ public class Corredor_direita : MonoBehaviour {
 					print ("saiu");
 				}
 			} else if (ControllerInGame.Local_alien == 2) {
-				tempo = Random.Range (1, 3);
+				if (corre_alien == 0) {
+					tempo = Random.Range (1, 3);
+				}
 				corre_alien += Time.deltaTime;
 				rosnado.SetActive (false);
 				corre.SetActive (false);

@@ -38,6 +38,7 @@ public class boeiro : MonoBehaviour {
 					ControllerInGame.liberar_bixin=false;
 
 				} else if (random == 4) {
+					bixin.SetActive (false);
 					bonus.SetActive (true);
 					ControllerInGame.bixin_random = true;
 					ControllerInGame.liberar_bixin=false;

@@ -70,6 +70,7 @@ public class novo_corredor_esquerdo : MonoBehaviour {
 						ControllerInGame.vidaExtra--;
 						sino.Play ();
 						ControllerInGame.liberar_alien = true;
+						espera2 = 0f;
 					}else{
 					ControllerInGame.morreu_sobre = true;
 					morreu.SetActive(true);
@@ -87,6 +88,7 @@ public class novo_corredor_esquerdo : MonoBehaviour {
 						ControllerInGame.vidaExtra--;
 						sino.Play ();
 						ControllerInGame.liberar_alien = true;
+						espera2 = 0f;
 					}else{
 					ControllerInGame.morreu_sobre = true;
 					morreu.SetActive(true);
@@ -110,9 +112,10 @@ public class novo_corredor_esquerdo : MonoBehaviour {
 			// closed.
 			espera2 = 0f; // inicia o temporizador da porta pois abriu completamente.
 			if(ControllerInGame.Local_alien == 3){ //verifica se o alien está nessa sala(local 3)
-				// Integer Range(1,3) yields 1 or 2 seconds; it is redrawn every frame, so the
-				// threshold changes while corre_alien accumulates.
-				tempo = UnityEngine.Random.Range(1,3);//sorteia um tempo que o alien "demora" para passar, do jogador fechar a porta depois de bater.
+				// Integer Range(1,3) yields 1 or 2 seconds, drawn once as corre_alien starts.
+				if(corre_alien == 0f){
+					tempo = UnityEngine.Random.Range(1,3);//sorteia um tempo que o alien "demora" para passar, do jogador fechar a porta depois de bater.
+				}
 				corre_alien += Time.deltaTime;
 				rosnado.SetActive(false);
 				corre.SetActive(false);
@@ -125,7 +128,9 @@ public class novo_corredor_esquerdo : MonoBehaviour {
 					print ("saiu");
 				}
 			}else if(ControllerInGame.Local_alien == 4){ // verifica se o alien esta no corredor de baixo (local 4)
-				tempo = UnityEngine.Random.Range(1,3);//sorteia um tempo que o alien "demora" para passar, do jogador fechar a porta depois de bater.
+				if(corre_alien == 0f){
+					tempo = UnityEngine.Random.Range(1,3);//sorteia um tempo que o alien "demora" para passar, do jogador fechar a porta depois de bater.
+				}
 				corre_alien += Time.deltaTime;
 				rosnado.SetActive(false);
 				corre.SetActive(false);

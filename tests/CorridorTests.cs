@@ -69,6 +69,21 @@ public class CorridorTests : Game {
 		Assert.Contains ("- direita_vista4", Play ("release luz_direita"));
 	}
 
+	[Theory]
+	[InlineData ("direita_frente", 1)]
+	[InlineData ("esquerda_frente", 3)]
+	public void ALifeSpentAtAClosedDoorStartsItsWaitAgain (string door, int place) {
+		NewGame ();
+		Play ("click " + door);
+		botoes.random_direita = botoes.random_esquerda = 1;
+		ControllerInGame.vidaExtra = 1;
+		ControllerInGame.Local_alien = place;
+		Assert.Contains ("♪ sino", Play ("wait 5.1"));
+		ControllerInGame.Local_alien = place;
+		ControllerInGame.liberar_alien = false;
+		DiesAfter (4.8, 0.3);
+	}
+
 	// job 6
 	[Fact]
 	public void TheLeftFarEndLightDoorAndAttackFollowTheRightRules () {

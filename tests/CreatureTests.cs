@@ -33,6 +33,15 @@ public class CreatureTests : Game {
 		Assert.Contains ("♪ sino", saved);
 		Assert.Contains ("- vida", saved);
 		Assert.True (ControllerInGame.Local_alien != 3 || ControllerInGame.liberar_alien);
+		ControllerInGame.Local_alien = 1;
+		ControllerInGame.vidaExtra = 1;
+		string rang = Play ("wait 39.9");
+		for (int i = 0; i < 10 && !rang.Contains ("♪ sino"); i++)
+			rang = Play ("wait 0.02");
+		// Rolled back to the same door, it waits there in full again.
+		ControllerInGame.Local_alien = 1;
+		ControllerInGame.liberar_alien = false;
+		DiesAfter (39.8, 0.4);
 	}
 
 	[Fact]
@@ -50,8 +59,13 @@ public class CreatureTests : Game {
 	public void AtAFarEndThePlayerIsAttacked10SecondsAfterTheCreatureWouldMove () {
 		NewGame ();
 		Play ("click direita_fundo");
+		ControllerInGame.vidaExtra = 1;
 		ControllerInGame.Local_alien = 2;
-		Assert.Contains ("+ rosnado_direita", DiesAfter (19.9, 0.3));
+		Assert.Contains ("+ rosnado_direita", Play ("wait 19.9"));
+		Assert.Contains ("♪ sino", Play ("wait 0.3"));
+		ControllerInGame.Local_alien = 2;
+		ControllerInGame.liberar_alien = false;
+		DiesAfter (19.7, 0.5);
 	}
 
 	// job 11

@@ -44,14 +44,16 @@ public class LevelTests : Game {
 	}
 
 	[Fact]
-	public void AReloadStartsAtTheMiddleRoom () {
+	public void AReloadStartsAtTheMiddleRoomWithNoOverload () {
 		NewGame ();
 		Play ("click direita_frente");
+		ControllerInGame.Energia_base = -5;
 		ControllerInGame.Local_alien = 1;
 		Assert.Contains ("+ morreu", Play ("click direita_fundo"));
 		Assert.Contains ("+ menu_game", Play ("wait 3"));
 		NewGame ();
 		Assert.Equal (0, ControllerInGame.Meu_local);
+		Assert.True (Shown ("luz_normal") && !Shown ("luz_blackaut"));
 	}
 
 	// job 14

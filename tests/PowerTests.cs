@@ -98,6 +98,7 @@ public class PowerTests : Game {
 		boeiro.random = 4;
 		ControllerInGame.liberar_bixin = true;
 		Assert.Contains ("+ bonus", Play ("wait 0.02"));
+		Assert.False (Shown ("bixin"));
 		Assert.False (ControllerInGame.liberar_bixin);
 	}
 
