@@ -268,26 +268,22 @@ public class ControllerInGame : MonoBehaviour {
 		// one, comparing hours, then minutes, then seconds.
 		if (morreu_sobre && sobre_ini) {
 			
-			int horal_memo = PlayerPrefs.GetInt ("horas2");
-			int minu_memo = PlayerPrefs.GetInt ("minutos2");
-			int sego_memo = PlayerPrefs.GetInt ("segundos2");
+			int horas_memo = PlayerPrefs.GetInt ("horas2");
+			int minutos_memo = PlayerPrefs.GetInt ("minutos2");
+			int segundos_memo = PlayerPrefs.GetInt ("segundos2");
 
-			int horal_atual = horas;
-			int minu_atual = minutos;
-			int sego_atual = segundos;
+			if (horas > horas_memo) {
+				PlayerPrefs.SetInt ("horas2", horas);
+				PlayerPrefs.SetInt ("minutos2", minutos);
+				PlayerPrefs.SetInt ("segundos2", segundos);
 
-			if (horal_atual > horal_memo) {
-				PlayerPrefs.SetInt ("horas2", horal_atual);
-				PlayerPrefs.SetInt ("minutos2", minu_atual);
-				PlayerPrefs.SetInt ("segundos2", sego_atual);
-
-			} else if(horal_atual == horal_memo) {
-				if(minu_atual > minu_memo){
-					PlayerPrefs.SetInt ("minutos2", minu_atual);
-					PlayerPrefs.SetInt ("segundos2", sego_atual);
-				}else if (minu_atual == minu_memo) {
-					if(sego_atual > sego_memo){
-						PlayerPrefs.SetInt ("segundos2", sego_atual);
+			} else if(horas == horas_memo) {
+				if(minutos > minutos_memo){
+					PlayerPrefs.SetInt ("minutos2", minutos);
+					PlayerPrefs.SetInt ("segundos2", segundos);
+				}else if (minutos == minutos_memo) {
+					if(segundos > segundos_memo){
+						PlayerPrefs.SetInt ("segundos2", segundos);
 					}
 				}
 
