@@ -96,10 +96,10 @@ public class ControllerInGame : MonoBehaviour {
 	int b5=35;
 
 	float contador_damorte;
-	float ipos;
-	float ipos1;
-	float ipos2;
-	float ipos3;
+	float espera_local1;
+	float espera_local2;
+	float espera_local3;
+	float espera_local4;
 	float ipos4;
 	public static int local3e4_tempocorrer;
 
@@ -118,8 +118,8 @@ public class ControllerInGame : MonoBehaviour {
 	int p1;
 	public int ver;
 	public GameObject[] fetos;
-	float contaN;
-	float contaN1;
+	float espera_ataque2;
+	float espera_ataque4;
 
 	public GameObject Down;
 	public AudioSource Up;
@@ -516,14 +516,14 @@ public class ControllerInGame : MonoBehaviour {
 		// player loses a life or dies, unless they are at the generator (5 or 6), in which case
 		// the creature appears behind them.
 		if (Local_alien == 1) {
-			ipos += Time.deltaTime;
-			if (ipos >= nao_foi_porta && Meu_local != 1) {
+			espera_local1 += Time.deltaTime;
+			if (espera_local1 >= nao_foi_porta && Meu_local != 1) {
 				if (Meu_local != 5 && Meu_local != 6) {
 					if (vidaExtra > 0) {
 						vidaExtra--;
 						sino.Play ();
 						liberar_alien = true;
-						ipos = 0;
+						espera_local1 = 0;
 					} else {
 						morreu_sobre = true;
 						morreu.SetActive (true);
@@ -533,7 +533,7 @@ public class ControllerInGame : MonoBehaviour {
 				}
 			}
 		} else {
-			ipos = 0;
+			espera_local1 = 0;
 		}
 
 
@@ -542,26 +542,26 @@ public class ControllerInGame : MonoBehaviour {
 		// Creature at the far end of the right corridor: after 10 seconds it either attacks a
 		// player standing there for 10 more seconds or moves up to door 1.
 		if (Local_alien == 2) {
-			ipos1 += Time.deltaTime;
-			if (ipos1 >= 10) {
+			espera_local2 += Time.deltaTime;
+			if (espera_local2 >= 10) {
 				if (Meu_local == 2) {
-					contaN += Time.deltaTime;
-					if (contaN >= 10) {
+					espera_ataque2 += Time.deltaTime;
+					if (espera_ataque2 >= 10) {
 						if (vidaExtra > 0) {
 							vidaExtra--;
 							sino.Play ();
 							liberar_alien = true;
-							contaN = 0;
-							ipos1 = 0;
+							espera_ataque2 = 0;
+							espera_local2 = 0;
 						} else {
 							morreu_sobre = true;
 							morreu.SetActive (true);
 						}
 					}
 				} else if (Meu_local != 2) {
-					contaN = 0;
+					espera_ataque2 = 0;
 					Local_alien = 1;
-					ipos1 = 0;
+					espera_local2 = 0;
 				}
 			}
 		}
@@ -570,14 +570,14 @@ public class ControllerInGame : MonoBehaviour {
 
 
 		if (Local_alien == 3) {
-			ipos2 += Time.deltaTime;
-			if (ipos2 >= nao_foi_porta && Meu_local != 3) {
+			espera_local3 += Time.deltaTime;
+			if (espera_local3 >= nao_foi_porta && Meu_local != 3) {
 				if (Meu_local != 5 && Meu_local != 6) {
 					if (vidaExtra > 0) {
 						vidaExtra--;
 						sino.Play ();
 						liberar_alien = true;
-						ipos2 = 0;
+						espera_local3 = 0;
 					} else {
 						morreu_sobre = true;
 						morreu.SetActive (true);
@@ -587,7 +587,7 @@ public class ControllerInGame : MonoBehaviour {
 				}
 			}
 		} else {
-			ipos2 = 0;
+			espera_local3 = 0;
 		}
 
 
@@ -595,26 +595,26 @@ public class ControllerInGame : MonoBehaviour {
 
 		// Same far-end rule for the left corridor, moving the creature up to door 3.
 		if (Local_alien == 4) {
-			ipos3 += Time.deltaTime;
-			if (ipos3 >= 10) {
+			espera_local4 += Time.deltaTime;
+			if (espera_local4 >= 10) {
 				if (Meu_local == 4) {
-					contaN1 += Time.deltaTime;
-					if (contaN1 >= 10) {
+					espera_ataque4 += Time.deltaTime;
+					if (espera_ataque4 >= 10) {
 						if (vidaExtra > 0) {
 							vidaExtra--;
 							sino.Play ();
 							liberar_alien = true;
-							contaN1 = 0;
-							ipos3 = 0;
+							espera_ataque4 = 0;
+							espera_local4 = 0;
 						} else {
 							morreu_sobre = true;
 							morreu.SetActive (true);
 						}
 					}
 				} else if (Meu_local != 4) {
-					contaN1 = 0;
+					espera_ataque4 = 0;
 					Local_alien = 3;
-					ipos3 = 0;
+					espera_local4 = 0;
 				}
 			}
 		}
