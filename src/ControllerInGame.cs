@@ -15,7 +15,7 @@ public class ControllerInGame : MonoBehaviour {
 	/// no antidote is active.
 	/// </summary>
 	int gasto_bixin=1;
-	int mega;
+	int gasto_por_segundo;
 	public static int gasto_direita;
 	public static int gasto_esquerda;
 	public static int luz;
@@ -115,7 +115,7 @@ public class ControllerInGame : MonoBehaviour {
 	public static bool sobrecarga;
 	public static bool adicionar_energia;
 	public Text porcentagem;
-	int p1;
+	int valor_porcentagem;
 	public int ver;
 	public GameObject[] fetos;
 	float espera_ataque2;
@@ -177,7 +177,7 @@ public class ControllerInGame : MonoBehaviour {
 
 
 
-		p1 = 0;
+		valor_porcentagem = 0;
 		botoes.conta = 0;
 		sobrecarga = false;
 		// Level index stored in PlayerPrefs; 0, 1 and 2 each set their own difficulty values, and
@@ -371,10 +371,10 @@ public class ControllerInGame : MonoBehaviour {
 
 		// Load added per second; e.g. right door open (2) plus a light on (1) plus base 1 gives 4,
 		// doubled base during overload gives 5.
-		mega = gasto_direita + gasto_esquerda + luz + hambiente * gasto_bixin*valor_sobrecarga;
+		gasto_por_segundo = gasto_direita + gasto_esquerda + luz + hambiente * gasto_bixin*valor_sobrecarga;
 		energy += Time.deltaTime;
 		if (energy >= 1) {
-			Energia_base += mega;
+			Energia_base += gasto_por_segundo;
 			energy = 0;
 		}
 
@@ -433,7 +433,7 @@ public class ControllerInGame : MonoBehaviour {
 
 
 
-		porcentagem.text = p1 + "%";
+		porcentagem.text = valor_porcentagem + "%";
 
 
 
@@ -442,23 +442,23 @@ public class ControllerInGame : MonoBehaviour {
 		// e.g. 3 pulls show 20 to 28 (Range's int upper bound is exclusive).
 		if (botoes.libera) {
 			if (botoes.conta == 1) {
-				p1 = Random.Range (1, 9);
+				valor_porcentagem = Random.Range (1, 9);
 			} else if (botoes.conta == 2) {
-				p1 = Random.Range (10, 19);
+				valor_porcentagem = Random.Range (10, 19);
 			} else if (botoes.conta == 3) {
-				p1 = Random.Range (20, 29);
+				valor_porcentagem = Random.Range (20, 29);
 			} else if (botoes.conta == 4) {
-				p1 = Random.Range (30, 39);
+				valor_porcentagem = Random.Range (30, 39);
 			} else if (botoes.conta == 5) {
-				p1 = Random.Range (40, 49);
+				valor_porcentagem = Random.Range (40, 49);
 			} else if (botoes.conta == 6) {
-				p1 = Random.Range (50, 59);
+				valor_porcentagem = Random.Range (50, 59);
 			} else if (botoes.conta == 7) {
-				p1 = Random.Range (60, 69);
+				valor_porcentagem = Random.Range (60, 69);
 			} else if (botoes.conta == 8) {
-				p1 = Random.Range (70, 79);
+				valor_porcentagem = Random.Range (70, 79);
 			} else if (botoes.conta == 9) {
-				p1 = Random.Range (80, 89);
+				valor_porcentagem = Random.Range (80, 89);
 			} 
 
 			botoes.libera = false;
