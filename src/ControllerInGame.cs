@@ -101,7 +101,7 @@ public class ControllerInGame : MonoBehaviour {
 	float espera_local3;
 	float espera_local4;
 	float ipos4;
-	public static int local3e4_tempocorrer;
+	public static int tempo_corre;
 
 	int addenergia;
 	public static int ta_na_porta;
@@ -203,7 +203,7 @@ public class ControllerInGame : MonoBehaviour {
 				max_contagem = 3;
 				porcent_bixin = 15;
 				addenergia = 35;
-				local3e4_tempocorrer = 5;
+				tempo_corre = 5;
 
 			} else if (nivel_jogo == 1) {
 				ta_na_porta = 9;
@@ -213,7 +213,7 @@ public class ControllerInGame : MonoBehaviour {
 				max_contagem = 3;
 				porcent_bixin = 10;
 				addenergia = 35;
-				local3e4_tempocorrer = 4;
+				tempo_corre = 4;
 
 			} else if (nivel_jogo == 2) {
 				ta_na_porta = 6;
@@ -223,7 +223,7 @@ public class ControllerInGame : MonoBehaviour {
 				max_contagem = 3;
 				porcent_bixin = 5;
 				addenergia = 35;
-				local3e4_tempocorrer = 3;
+				tempo_corre = 3;
 
 			} 
 		}
@@ -332,7 +332,7 @@ public class ControllerInGame : MonoBehaviour {
 				max_contagem = 3;
 				porcent_bixin = 15;
 				addenergia = 35;
-				local3e4_tempocorrer = 5;
+				tempo_corre = 5;
 			} else if (conta_sobre < 610) {
 
 				ta_na_porta = 9;
@@ -342,7 +342,7 @@ public class ControllerInGame : MonoBehaviour {
 				max_contagem = 3;
 				porcent_bixin = 10;
 				addenergia = 35;
-				local3e4_tempocorrer = 4;
+				tempo_corre = 4;
 
 			} else if (conta_sobre < 910) {
 
@@ -353,7 +353,7 @@ public class ControllerInGame : MonoBehaviour {
 				max_contagem = 3;
 				porcent_bixin = 5;
 				addenergia = 35;
-				local3e4_tempocorrer = 3;
+				tempo_corre = 3;
 
 			} else if (conta_sobre >= 910) {
 
@@ -364,7 +364,7 @@ public class ControllerInGame : MonoBehaviour {
 				max_contagem = 3;
 				porcent_bixin = 4;
 				addenergia = 20;
-				local3e4_tempocorrer = 3;
+				tempo_corre = 3;
 			}
 		}
 

@@ -79,7 +79,7 @@ public class Corredor_direita : MonoBehaviour {
 				// Not reset while the door stays shut, so the countdown to an attack keeps
 				// running; opening the door or a spent life resets it.
 				espera2 += Time.deltaTime;
-				if (espera2 > ControllerInGame.local3e4_tempocorrer) {
+				if (espera2 > ControllerInGame.tempo_corre) {
 					if (ControllerInGame.vidaExtra > 0) {
 						ControllerInGame.vidaExtra--;
 						sino.Play ();

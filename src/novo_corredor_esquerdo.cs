@@ -54,7 +54,7 @@ public class novo_corredor_esquerdo : MonoBehaviour {
 	//O processo que segue gerencia a espera da reação da luz, tempo de espera da porta antes de abrir completamente, e o tempo que o jogador 
 	//demora para fechar a portada depois do alien bater.
 	if (ControllerInGame.Local_alien == 3 && ControllerInGame.Meu_local == 3) {
-			// Value 1 runs the corre cue and uses local3e4_tempocorrer as the limit; 2 or 3 run
+			// Value 1 runs the corre cue and uses tempo_corre as the limit; 2 or 3 run
 			// the growl and use ta_na_porta.
 			if(botoes.random_esquerda == 1){
 				espera += Time.deltaTime;
@@ -64,7 +64,7 @@ public class novo_corredor_esquerdo : MonoBehaviour {
 					espera = 0f;
 				}
 				espera2 += Time.deltaTime;
-				if(espera2 > ControllerInGame.local3e4_tempocorrer){
+				if(espera2 > ControllerInGame.tempo_corre){
 					// An extra life is spent instead of dying and the creature is sent on.
 					if(ControllerInGame.vidaExtra > 0){
 						ControllerInGame.vidaExtra--;
