@@ -663,7 +663,7 @@ public class ControllerInGame : MonoBehaviour {
 			conta_dj1 += Time.deltaTime;
 			// A breaker becomes available again after the random delay chosen in botoes, between
 			// 30 and 49 seconds.
-			if (conta_dj1 >= botoes.btn1) {
+			if (conta_dj1 >= botoes.tempo_dj1) {
 				son_esquerda.Play ();
 				conta_dj1 = 0;
 				gerador1 = false;
@@ -673,7 +673,7 @@ public class ControllerInGame : MonoBehaviour {
 
 		if (gerador2) {
 			conta_dj2 += Time.deltaTime;
-			if (conta_dj2 >= botoes.btn2) {
+			if (conta_dj2 >= botoes.tempo_dj2) {
 				son_direita.Play ();
 				conta_dj2 = 0;
 				gerador2 = false;

@@ -22,8 +22,8 @@ public  Button vt2;
 	public GameObject porcent2;
 	public AudioSource audi;
 
-	public static int btn1 = 0;
-	public static int btn2 = 0;
+	public static int tempo_dj1 = 0;
+	public static int tempo_dj2 = 0;
 
 	public GameObject morreu;
 
@@ -115,7 +115,7 @@ public  Button vt2;
 		
 		if (!ControllerInGame.gerador2) {
 			// Breaker delays in seconds: right 30 to 49, left 30 to 39.
-			btn2 = Random.Range (30, 50);
+			tempo_dj2 = Random.Range (30, 50);
 
 			dijuntor.Play ();
 			ControllerInGame.gerador2 = true;
@@ -125,7 +125,7 @@ public  Button vt2;
 	public void gerador_esquerdo(){
 		
 		if (!ControllerInGame.gerador1) {
-			btn1 = Random.Range (30, 40);
+			tempo_dj1 = Random.Range (30, 40);
 
 			dijuntor.Play ();
 			ControllerInGame.gerador1 = true;
