@@ -3,7 +3,7 @@ using UnityEngine;
 public class intro : MonoBehaviour {
 
 	bool libera;
-	float audio;
+	float tempo;
 	public float lenght;
 	public GameObject ima1;
 	public GameObject carta1;
@@ -17,17 +17,17 @@ public class intro : MonoBehaviour {
 
 	void Update () {
 		if(libera){
-			audio += Time.deltaTime;
+			tempo += Time.deltaTime;
 			// Intro timeline in seconds: camera switch at 38, music at 40, letter at 43.
-			if(audio >= 38){
+			if(tempo >= 38){
 				camera.SetActive(false);
 				camera2.SetActive(true);
-				if(audio >= 40){
+				if(tempo >= 40){
 					fundomusica.SetActive(true);	
-					if(audio >= 43){
+					if(tempo >= 43){
 						carta1.SetActive(true);
 						// The timer resets and libera turns off, so the sequence runs once.
-						audio = 0;
+						tempo = 0;
 						libera = false;
 					}
 				}
