@@ -7,10 +7,10 @@ using System.Collections;
 public class FATE : MonoBehaviour {
 
 	public void Faity () {
-		StartCoroutine (fat ());
+		StartCoroutine (esconder ());
 	}
 
-	IEnumerator fat(){
+	IEnumerator esconder(){
 
 		yield return new WaitForSeconds (1f);
 		gameObject.SetActive (false);
