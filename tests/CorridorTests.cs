@@ -1,7 +1,6 @@
 using Xunit;
 
 public class CorridorTests : Game {
-	// job 4
 	[Fact]
 	public void WalkingSetsThePlaceAndAFarEndWithTheCreatureAtItsDoorKills () {
 		NewGame ();
@@ -16,7 +15,6 @@ public class CorridorTests : Game {
 		Assert.Equal (0, ControllerInGame.Meu_local);
 	}
 
-	// job 5
 	[Fact]
 	public void HoldingTheRightDoorCostsTwoASecondAndSendsTheCreatureOff () {
 		NewGame ();
@@ -84,7 +82,6 @@ public class CorridorTests : Game {
 		DiesAfter (4.8, 0.3);
 	}
 
-	// job 6
 	[Fact]
 	public void TheLeftFarEndLightDoorAndAttackFollowTheRightRules () {
 		NewGame ();
@@ -101,7 +98,6 @@ public class CorridorTests : Game {
 		DiesAfter (10.8, 0.2);
 	}
 
-	// job 7
 	[Fact]
 	public void RightClickLooksAtDoor3UntilLetGoAndSwapsTheViewsAtFarEnd2 () {
 		NewGame ();

@@ -1,7 +1,6 @@
 using Xunit;
 
 public class CreatureTests : Game {
-	// job 10
 	[Fact]
 	public void TheCreatureComesUpFromAFarEndAndKillsAtTheDoorAfterTheWait () {
 		NewGame ();
@@ -68,7 +67,6 @@ public class CreatureTests : Game {
 		DiesAfter (19.7, 0.5);
 	}
 
-	// job 11
 	[Fact]
 	public void TheCreatureGrowsWithPullsKillsInTheMiddleFrom10AndANewGameStartsSmall () {
 		NewGame ();

@@ -14,7 +14,6 @@ public class LevelTests : Game {
 		return shown;
 	}
 
-	// job 13
 	[Fact]
 	public void ATimedLevelCountsDownThenSavesTheNextLevelAndReloads () {
 		NewGame ();
@@ -56,7 +55,6 @@ public class LevelTests : Game {
 		Assert.True (Shown ("luz_normal") && !Shown ("luz_blackaut"));
 	}
 
-	// job 14
 	[Fact]
 	public void SurvivalCountsUpSavesABetterTimeAndTheNextTimedLevelIsTimed () {
 		Assert.Contains ("+ shop", NewGame ("sobrevivencia"));
@@ -98,7 +96,6 @@ public class LevelTests : Game {
 		Assert.InRange (ControllerInGame.Energia_base, 80, 81);
 	}
 
-	// job 15
 	[Fact]
 	public void ThePurchasesSpendPointsForTheirEffectsAndTheBoxShowsItsPrize () {
 		NewGame ("sobrevivencia");

@@ -14,7 +14,6 @@ public class MenuTests : Game {
 		Assert.Contains ("porta_direita aberta=False", Play ("release porta_direita"));
 	}
 
-	// job 1
 	[Fact]
 	public void TheMenuShowsTheBestTimeKeepsSurvivalLockedAndStartsLevel0 () {
 		Assert.Contains ("sobrevivencia locked", screen);
@@ -39,7 +38,6 @@ public class MenuTests : Game {
 		Assert.Equal (9, ControllerInGame.ta_na_porta);
 	}
 
-	// job 2
 	[Fact]
 	public void TheIntroSwitchesCamerasPlaysMusicAndShowsTheLetterOnce () {
 		Play ("wait 37.9");
@@ -54,7 +52,6 @@ public class MenuTests : Game {
 		Assert.False (Shown ("carta1"));
 	}
 
-	// job 3
 	[Fact]
 	public void TheCameraEasesTowardsTheMouseWithinOneUnit () {
 		Play ("wait 38.1", "mouse 400 300", "wait 5");
@@ -67,7 +64,6 @@ public class MenuTests : Game {
 		Assert.Equal (middle.z, right.z);
 	}
 
-	// job 16
 	[Fact]
 	public void BothQuitButtonsEndTheGame () {
 		Play ("click sair");

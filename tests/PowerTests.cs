@@ -1,7 +1,6 @@
 using Xunit;
 
 public class PowerTests : Game {
-	// job 8
 	[Fact]
 	public void TheLoadGrowsEachSecondAndPast175ABlackoutLocksAndKills () {
 		NewGame ();
@@ -46,7 +45,6 @@ public class PowerTests : Game {
 		}
 	}
 
-	// job 9
 	[Fact]
 	public void APullNeedsBothBreakersAndEachBreakerResetsWithItsOwnSound () {
 		NewGame ();
@@ -75,7 +73,6 @@ public class PowerTests : Game {
 		Assert.Equal (0, botoes.conta);
 	}
 
-	// job 12
 	[Fact]
 	public void TheSmallCreatureDoublesTheBaseAndFlickersUntilTheVentLightCatchesIt () {
 		NewGame ();
